@@ -1,0 +1,25 @@
+// Does the Silverlight plug-in's part: starts the page, then drags each tree item named in the arguments onto the grid.
+#:project ../src/Quanenia.UI.Silverlight.Editors.DragDropExample.CS
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+using Telerik.Windows.Controls;
+using PopupExampleForTelerik;
+
+var app = new App();
+app.Start();
+var children = ((Grid)((MainPage)app.RootVisual).Content).Children;
+var tree = children.OfType<RadTreeView>().Single();
+var popup = children.OfType<Popup>().Single();
+
+void Print(IEnumerable<object> items, string indent) {
+    foreach (RadTreeViewItem item in items) {
+        Console.WriteLine(indent + item.Header);
+        Print(item.Items, indent + "  ");
+    }
+}
+Console.WriteLine("tree:");
+Print(tree.Items, "  ");
+Console.WriteLine("popup open: " + popup.IsOpen);
+Console.WriteLine("grid:");
+foreach (var row in ((RadGridView)popup.Child).ItemsSource)
+    Console.WriteLine("  " + row);

@@ -1,0 +1,11 @@
+// What Silverlight's build generates from App.xaml.
+using System;
+using System.Windows;
+
+namespace PopupExampleForTelerik {
+    public partial class App : Application {
+        public void InitializeComponent() {
+            Application.LoadComponent(this, new Uri("/Quanenia.UI.Silverlight.Editors.DragDropExample.CS;component/App.xaml", UriKind.Relative));
+        }
+    }
+}
