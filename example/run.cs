@@ -3,6 +3,7 @@
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using Telerik.Windows.Controls;
+using Telerik.Windows.Controls.DragDrop;
 using PopupExampleForTelerik;
 
 var app = new App();
@@ -10,6 +11,14 @@ app.Start();
 var children = ((Grid)((MainPage)app.RootVisual).Content).Children;
 var tree = children.OfType<RadTreeView>().Single();
 var popup = children.OfType<Popup>().Single();
+
+RadTreeViewItem? Find(IEnumerable<object> items, string header) {
+    return items.Cast<RadTreeViewItem>().Select(item => Equals(item.Header, header) ? item : Find(item.Items, header)).FirstOrDefault(item => item != null);
+}
+foreach (var header in args) {
+    tree.SelectedItem = Find(tree.Items, header);
+    app.Input(() => RadDragAndDropManager.Drag(tree, popup.Child));
+}
 
 void Print(IEnumerable<object> items, string indent) {
     foreach (RadTreeViewItem item in items) {

@@ -37,7 +37,17 @@ namespace System.Windows {
     }
 
     public class UIElement {
-        public void AddHandler(RoutedEvent routedEvent, Delegate handler) {}
+        List<(RoutedEvent, Delegate)> handlers = new List<(RoutedEvent, Delegate)>();
+
+        public void AddHandler(RoutedEvent routedEvent, Delegate handler) {
+            handlers.Add((routedEvent, handler));
+        }
+
+        internal void Raise<T>(RoutedEvent routedEvent, T e) {
+            foreach (var (added, handler) in handlers)
+                if (added == routedEvent)
+                    ((EventHandler<T>)handler)(this, e);
+        }
     }
 
     public class FrameworkElement : UIElement {
@@ -59,6 +69,18 @@ namespace System.Windows {
         public void Start() {
             Startup?.Invoke(this, new StartupEventArgs());
             (RootVisual as FrameworkElement)?.OnLoaded();
+        }
+
+        public void Input(Action input) {
+            try {
+                input();
+            }
+            catch (Exception exception) {
+                var e = new ApplicationUnhandledExceptionEventArgs { ExceptionObject = exception };
+                UnhandledException?.Invoke(this, e);
+                if (!e.Handled)
+                    throw;
+            }
         }
 
         public static void LoadComponent(object component, Uri resourceLocator) {
@@ -148,6 +170,28 @@ namespace Telerik.Windows.Controls.DragDrop {
 
         public static ContentControl GenerateVisualCue(FrameworkElement source) {
             return new ContentControl();
+        }
+
+        public static void Drag(UIElement source, UIElement target) {
+            Options.Payload = Options.DragCue = null;
+            if (!Query(source, DragQueryEvent, DragStatus.DragQuery))
+                return;
+            if (Options.ParticipatingVisualRoots.Contains(target) && Query(target, DropQueryEvent, DragStatus.DropQuery) && Query(source, DragQueryEvent, DragStatus.DragContinueQuery))
+                Info(target, DropInfoEvent, DragStatus.DropPerform);
+            else
+                Info(source, DragInfoEvent, DragStatus.DragCanceled);
+        }
+
+        static bool Query(UIElement element, RoutedEvent routedEvent, DragStatus status) {
+            Options.Status = status;
+            var e = new DragDropQueryEventArgs { Options = Options };
+            element.Raise(routedEvent, e);
+            return e.QueryResult;
+        }
+
+        static void Info(UIElement element, RoutedEvent routedEvent, DragStatus status) {
+            Options.Status = status;
+            element.Raise(routedEvent, new DragDropEventArgs { Options = Options });
         }
     }
 }

@@ -3,6 +3,7 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using PopupExampleForTelerik;
 using Telerik.Windows.Controls;
+using Telerik.Windows.Controls.DragDrop;
 using Xunit;
 
 namespace Tests {
@@ -29,6 +30,14 @@ namespace Tests {
             Assert.Equal(new[] { "1st Level.1", "1st Level.2" }, root.Items.Cast<RadTreeViewItem>().Select(item => item.Header));
             Assert.True(popup.IsOpen);
             Assert.Equal(new[] { "test" }, Rows());
+        }
+
+        [Fact]
+        public void DraggingTheSelectedItemOntoTheGridAddsItsRow() {
+            tree.SelectedItem = ((RadTreeViewItem)tree.Items[0]).Items[1];
+            app.Input(() => RadDragAndDropManager.Drag(tree, popup.Child));
+            Assert.Equal("1st Level.2", ((ContentControl)RadDragAndDropManager.Options.DragCue).Content);
+            Assert.Matches("^1st Level.2_[0-9]+$", Rows().Last());
         }
     }
 }
