@@ -1,4 +1,4 @@
-// Does the Silverlight plug-in's part: starts the page, then drags each tree item named in the arguments onto the grid.
+// Stands in for the Silverlight plug-in: starts the app and drags tree items onto the grid.
 #:project ../src/Quanenia.UI.Silverlight.Editors.DragDropExample.CS
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
@@ -26,9 +26,7 @@ void Print(IEnumerable<object> items, string indent) {
         Print(item.Items, indent + "  ");
     }
 }
-Console.WriteLine("tree:");
-Print(tree.Items, "  ");
+Print(tree.Items, "");
 Console.WriteLine("popup open: " + popup.IsOpen);
-Console.WriteLine("grid:");
 foreach (var row in ((RadGridView)popup.Child).ItemsSource)
-    Console.WriteLine("  " + row);
+    Console.WriteLine("grid row: " + row);

@@ -1,4 +1,4 @@
-// Stand-in for the Silverlight runtime with its browser page, and for Telerik's RadControls for Silverlight.
+// Stands in for the Silverlight runtime and browser page, and for Telerik's RadControls.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -85,8 +85,7 @@ namespace System.Windows {
 
         public static void LoadComponent(object component, Uri resourceLocator) {
             var parts = resourceLocator.OriginalString.TrimStart('/').Split(";component/");
-            using var stream = Assembly.Load(parts[0]).GetManifestResourceStream(parts[1]);
-            Load(component, XElement.Load(stream), component);
+            Load(component, XElement.Load(Assembly.Load(parts[0]).GetManifestResourceStream(parts[0] + "." + parts[1])), component);
         }
 
         static void Load(object parent, XElement element, object component) {
@@ -98,7 +97,7 @@ namespace System.Windows {
                     popup.Child = child;
                 else
                     ((ContentControl)parent).Content = child;
-                var name = e.Attribute(XName.Get("Name", "http://schemas.microsoft.com/winfx/2006/xaml"));
+                var name = e.Attributes().FirstOrDefault(a => a.Name.LocalName == "Name");
                 if (name != null)
                     component.GetType().GetField(name.Value, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(component, child);
                 Load(child, e, component);
@@ -173,25 +172,19 @@ namespace Telerik.Windows.Controls.DragDrop {
         }
 
         public static void Drag(UIElement source, UIElement target) {
-            Options.Payload = Options.DragCue = null;
-            if (!Query(source, DragQueryEvent, DragStatus.DragQuery))
+            if (!Raise(source, DragQueryEvent, DragStatus.DragQuery))
                 return;
-            if (Options.ParticipatingVisualRoots.Contains(target) && Query(target, DropQueryEvent, DragStatus.DropQuery) && Query(source, DragQueryEvent, DragStatus.DragContinueQuery))
-                Info(target, DropInfoEvent, DragStatus.DropPerform);
+            if (Options.ParticipatingVisualRoots.Contains(target) && Raise(target, DropQueryEvent, DragStatus.DropQuery) && Raise(source, DragQueryEvent, DragStatus.DragContinueQuery))
+                Raise(target, DropInfoEvent, DragStatus.DropPerform);
             else
-                Info(source, DragInfoEvent, DragStatus.DragCanceled);
+                Raise(source, DragInfoEvent, DragStatus.DragCanceled);
         }
 
-        static bool Query(UIElement element, RoutedEvent routedEvent, DragStatus status) {
+        static bool Raise(UIElement element, RoutedEvent routedEvent, DragStatus status) {
             Options.Status = status;
             var e = new DragDropQueryEventArgs { Options = Options };
             element.Raise(routedEvent, e);
             return e.QueryResult;
-        }
-
-        static void Info(UIElement element, RoutedEvent routedEvent, DragStatus status) {
-            Options.Status = status;
-            element.Raise(routedEvent, new DragDropEventArgs { Options = Options });
         }
     }
 }
@@ -202,8 +195,8 @@ namespace System.Windows.Browser {
     }
 
     public class HtmlWindow {
-        public object Eval(string code) {
-            return null;
+        public void Eval(string code) {
+            Console.Error.WriteLine(code);
         }
     }
 }

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
@@ -38,6 +40,16 @@ namespace Tests {
             app.Input(() => RadDragAndDropManager.Drag(tree, popup.Child));
             Assert.Equal("1st Level.2", ((ContentControl)RadDragAndDropManager.Options.DragCue).Content);
             Assert.Matches("^1st Level.2_[0-9]+$", Rows().Last());
+        }
+
+        [Fact]
+        public void AnErrorInADragWithNothingSelectedIsReportedToThePage() {
+            var error = new StringWriter();
+            Console.SetError(error);
+            app.Input(() => RadDragAndDropManager.Drag(tree, popup.Child));
+            Assert.StartsWith("throw new Error(\"Unhandled Error in Silverlight Application ", error.ToString());
+            Assert.Contains(new NullReferenceException().Message, error.ToString());
+            Assert.Equal(new[] { "test" }, Rows());
         }
     }
 }
