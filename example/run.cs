@@ -1,5 +1,5 @@
 // Stands in for the Silverlight plug-in: starts the app and drags tree items onto the grid.
-#:project ../src/Quanenia.UI.Silverlight.Editors.DragDropExample.CS
+#:project ../src/PopupExampleForTelerik
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using Telerik.Windows.Controls;

@@ -13,7 +13,7 @@ namespace PopupExampleForTelerik {
         internal RadGridView grid;
 
         public void InitializeComponent() {
-            Application.LoadComponent(this, new Uri("/Quanenia.UI.Silverlight.Editors.DragDropExample.CS;component/MainPage.xaml", UriKind.Relative));
+            Application.LoadComponent(this, new Uri("/PopupExampleForTelerik;component/MainPage.xaml", UriKind.Relative));
         }
     }
 }

@@ -5,7 +5,7 @@ using System.Windows;
 namespace PopupExampleForTelerik {
     public partial class App : Application {
         public void InitializeComponent() {
-            Application.LoadComponent(this, new Uri("/Quanenia.UI.Silverlight.Editors.DragDropExample.CS;component/App.xaml", UriKind.Relative));
+            Application.LoadComponent(this, new Uri("/PopupExampleForTelerik;component/App.xaml", UriKind.Relative));
         }
     }
 }
